@@ -15,7 +15,7 @@ namespace TopconToCivil3DPlugin2016
     }
 
     /// <summary>
-    /// What every drawn object has: a name and the layer it lies on.
+    /// A name and the layer it lies on, as most kinds give back (a text gives its content instead).
     /// </summary>
     public abstract class Entity
     {
