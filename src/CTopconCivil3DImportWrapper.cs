@@ -321,7 +321,7 @@ namespace TopconToCivil3DBridge
             width = (int)args[12];
         }
         #endregion
-        #region CirlceMethods
+        #region CircleMethods
         public static void Circle_GetObjectIdCollection(int hSession, out IEnumerator array)
         {
             array = null;
