@@ -501,7 +501,6 @@ namespace TopconToCivil3DBridge
             try
             {
                 AcadApplication pAcadApp = Services.GetAcadInstance();
-                object[] MethodArgs = args;
                 if (pAcadApp != null)
                 {
                     object pInterfaceObject = pAcadApp.GetInterfaceObject(prog_id);
@@ -513,7 +512,7 @@ namespace TopconToCivil3DBridge
                         // InvokeMember looks the method up on the runtime type. A wrong name or
                         // argument types raise MissingMethodException, which ends up in the catch
                         // below.
-                        return pPluginInterface.GetType().InvokeMember(method_name, BindingFlags.InvokeMethod, null, pPluginInterface, MethodArgs);
+                        return pPluginInterface.GetType().InvokeMember(method_name, BindingFlags.InvokeMethod, null, pPluginInterface, args);
                     }
                 }
             }
