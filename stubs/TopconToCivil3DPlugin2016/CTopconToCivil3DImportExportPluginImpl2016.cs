@@ -36,7 +36,7 @@ namespace TopconToCivil3DPlugin2016
         /// </summary>
         private static IEnumerator Handles<T>(int hSession)
         {
-            return ReadDrawing(hSession).Objects.Where(pair => pair.Value is T).Select(pair => (object)pair.Key).ToArray().GetEnumerator();
+            return ReadDrawing(hSession).Objects.Where(pair => pair.Value is T).Select(pair => pair.Key).ToArray().GetEnumerator();
         }
         #endregion
 
